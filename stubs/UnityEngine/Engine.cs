@@ -1,0 +1,109 @@
+// A stand-in for the Unity engine, which these machines lack: time, screen, application, input,
+// sound and the other engine parts that the scripts call.
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		internal static double now;
+		public static float time { get { return (float)now; } }
+		/// <summary>The fixed length of a frame, which the host sets.</summary>
+		public static float deltaTime = 1f / 30f;
+	}
+
+	public static class Debug
+	{
+		public static void Log (object message) { Host.logs.Add(message.ToString()); }
+	}
+
+	public static class Screen
+	{
+		public static int width = 1280, height = 720;
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static string loadedLevelName { get; internal set; }
+		public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Assets"); } }
+		/// <summary>The level loads at the end of the frame, as the engine does it.</summary>
+		public static void LoadLevel (string name) { Host.pendingLevel = name; }
+	}
+
+	public static class Input
+	{
+		public static bool GetKey (KeyCode key) { return Host.keys.Contains(key); }
+		public static bool GetKeyDown (KeyCode key) { return Host.keys.Contains(key) && !Host.lastKeys.Contains(key); }
+		public static bool GetKeyUp (KeyCode key) { return !Host.keys.Contains(key) && Host.lastKeys.Contains(key); }
+		public static bool GetMouseButton (int button) { return button == 0 && Host.mouse; }
+		public static bool GetMouseButtonDown (int button) { return button == 0 && Host.mouse && !Host.lastMouse; }
+		public static bool GetMouseButtonUp (int button) { return button == 0 && !Host.mouse && Host.lastMouse; }
+		/// <summary>In pixels from the bottom-left corner, as the engine gives it.</summary>
+		public static Vector3 mousePosition { get { return new Vector3(Host.mouseAt.x, Screen.height - Host.mouseAt.y, 0f); } }
+	}
+
+	public static class AudioListener
+	{
+		public static bool pause;
+	}
+
+	public class AudioClip : Object
+	{
+	}
+
+	/// <summary>Keeps whether it plays; a sound plays until it is stopped.</summary>
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool isPlaying { get; private set; }
+		public void Play () { isPlaying = true; }
+		public void Stop () { isPlaying = false; }
+
+		/// <summary>Plays the clip on a new "One shot audio" object at that point.</summary>
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
+		{
+			GameObject shot = new GameObject("One shot audio");
+			shot.transform.position = position;
+			AudioSource source = shot.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+		}
+	}
+
+	/// <summary>A box of that size around its transform's position.</summary>
+	public class Collider : Component
+	{
+		public Vector3 size = new Vector3(1f, 1f, 1f);
+		public bool isTrigger;
+
+		internal bool Overlaps (Collider other)
+		{
+			Vector3 d = transform.position - other.transform.position;
+			return System.Math.Abs(d.x) * 2f < size.x + other.size.x
+				&& System.Math.Abs(d.y) * 2f < size.y + other.size.y
+				&& System.Math.Abs(d.z) * 2f < size.z + other.size.z;
+		}
+	}
+
+	public class Rigidbody : Component
+	{
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material material = new Material();
+	}
+
+	public class Material
+	{
+		public Color color = new Color(1f, 1f, 1f, 1f);
+	}
+
+	public class ParticleEmitter : Component
+	{
+		public bool emit;
+		public float minEmission, maxEmission;
+	}
+}
