@@ -11,10 +11,11 @@ public static class Level {
 		Host.Register(Name, Build);
 	}
 	
-	static GameObject Make (string name, GameObject parent = null) {
+	static GameObject Make (string name, GameObject parent = null, float x = 0f, float z = 0f) {
 		GameObject go = new GameObject(name);
 		if (parent != null)
 			go.transform.parent = parent.transform;
+		go.transform.position = new Vector3(x, 0f, z);
 		return go;
 	}
 	
@@ -25,10 +26,57 @@ public static class Level {
 		return box;
 	}
 	
+	/// <summary>A mission's spot under "Missions", with its inactive "Mission" object, which is returned.</summary>
+	static GameObject Spot (GameObject missions, int id, float x, float z) {
+		GameObject spot = Make("Spot " + id, missions, x, z);
+		Box(spot, 4f, 4f, 4f, true);
+		GameObject mission = Make("Mission", spot);
+		mission.SetActive(false);
+		mission.AddComponent<AudioSource>();
+		StartMission start = spot.AddComponent<StartMission>();
+		start.ID = id;
+		start.mission = mission;
+		return mission;
+	}
+	
+	/// <summary>An AI vehicle of the mission, driving from (x, z) along the waypoints of the route.</summary>
+	static AIMain Car (GameObject mission, float speed, float x, float z, params float[] route) {
+		GameObject car = Make("Car", mission, x, z);
+		Box(car, 2f, 2f, 4f, true);
+		AIMain ai = car.AddComponent<AIMain>();
+		ai.Speed = speed;
+		ai.waypoints = new Transform[route.Length / 2];
+		for (int i = 0; i < ai.waypoints.Length; i++)
+			ai.waypoints[i] = Make("Waypoint", mission, route[2 * i], route[2 * i + 1]).transform;
+		return ai;
+	}
+	
 	/// <summary>The player last: its Awake looks for the others.</summary>
 	static void Build () {
-		Make("Main Camera");
-		Make("Missions").AddComponent<ManageMission>();
+		Make("Main Camera").AddComponent<Write>();
+		GameObject missions = Make("Missions");
+		missions.AddComponent<ManageMission>();
+		missions.AddComponent<ManageObject>().pickUpClip = new AudioClip { name = "pickUp" };
+		
+		FollowCar follow = Spot(missions, 3, 0f, 20f).AddComponent<FollowCar>();
+		follow.DistanceFailed = 50f;
+		follow.aiCar = Car(follow.gameObject, 8f, 0f, 30f, 0f, 110f).transform;
+		
+		GameObject noescape = Spot(missions, 8, -30f, 0f);
+		noescape.AddComponent<NoescapeMain>();
+		for (int z = -5; z <= 5; z += 5)
+			Car(noescape, 3f, -40f, z, -70f, z);
+		
+		GameObject packages = Spot(missions, 9, 30f, 0f);
+		packages.AddComponent<FindPackages>();
+		for (int x = 40; x <= 50; x += 10)
+		{
+			GameObject package = Make("Package", packages, x, 0f);
+			Box(package, 2f, 2f, 2f, true);
+			package.AddComponent<AudioSource>();
+			package.AddComponent<PackageOne>();
+		}
+		
 		Make("PauseBox").AddComponent<PauseGui>();
 		GameObject controls = Make("AllControls");
 		Make("RightPad", controls);

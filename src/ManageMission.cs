@@ -19,6 +19,31 @@ public class ManageMission : MonoBehaviour {
 		skipButton = true;
 	}
 	
+	/// <summary>
+	/// Starts the spot's mission: the catalogue's mission of its ID, and its mission object.
+	/// </summary>
+	public void launchMission (StartMission spot) {
+		Config.currentMISSION = Config.AllMissions[Utils.MissionGetPosFromId(spot.ID)];
+		Config.Step = 1;
+		Config.LastStep = 1;
+		missionObject = spot.mission;
+		missionObject.SetActive(true);
+	}
+	
+	/// <summary>
+	/// The mission is won with Config.winNbStar stars; tabStar keeps the best.
+	/// </summary>
+	public void WinMission () {
+		Config.Step = 9;
+		int i = Utils.MissionGetPosFromId(Config.currentMISSION.Id);
+		if (Config.winNbStar > tabStar[i])
+			tabStar[i] = Config.winNbStar;
+	}
+	
+	public void LostMission () {
+		Config.Step = 6;
+	}
+	
 	public void onClickWinEndMission () {
 		endMission();
 	}

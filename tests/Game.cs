@@ -20,6 +20,19 @@ static class Game {
 		Assert.Equal(5, Config.Step);
 	}
 	
+	/// <summary>From the start in free drive: turns by the key for a quarter turn, then drives until a mission runs.</summary>
+	public static void StartMission (params KeyCode[] turn) {
+		Drive();
+		IntoSpot(turn);
+	}
+	
+	public static void IntoSpot (params KeyCode[] turn) {
+		Run(turn.Length > 0 ? 30 : 0, turn);
+		for (int i = 0; i < 200 && Config.Step != 1; i++)
+			Run(1, KeyCode.UpArrow);
+		Assert.Equal(1, Config.Step);
+	}
+	
 	public static void Run (int frames, params KeyCode[] keys) {
 		Host.SetInput(keys, null);
 		for (int i = 0; i < frames; i++)
@@ -31,6 +44,14 @@ static class Game {
 		Host.SetInput(new KeyCode[0], new Vector2(x, y));
 		Host.Frame();
 		Run(1);
+	}
+	
+	/// <summary>Whether the text is drawn within a second, for a blinking one.</summary>
+	public static bool Shows (string text) {
+		for (int i = 0; i < 30; i++, Run(1))
+			if (Drew(text))
+				return true;
+		return false;
 	}
 	
 	public static bool Drew (string text) {

@@ -59,6 +59,7 @@ public class LevelTests {
 		Assert.Equal(270f, Game.Player.eulerAngles.y, 1);
 		Game.Run(15, KeyCode.UpArrow, KeyCode.RightArrow);
 		Assert.InRange(Game.Player.position.x, -5f, -1f);
+		Config.currentMISSION = Config.AllMissions[0];
 		Config.Step = 6;
 		Vector3 before = Game.Player.position;
 		Game.Run(10, KeyCode.UpArrow);
@@ -130,6 +131,7 @@ public class LevelTests {
 		foreach (int step in new[] { 9, 8 })
 		{
 			Game.Drive();
+			Config.currentMISSION = Config.AllMissions[0];
 			Config.Step = step;
 			Game.Run(1, KeyCode.Escape);
 			Assert.Equal(5, Config.Step);
