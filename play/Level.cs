@@ -26,8 +26,13 @@ public static class Level {
 		return box;
 	}
 	
+	/// <summary>Blank art, known by its name.</summary>
+	static Texture2D Art (string name) {
+		return new Texture2D(1, 1) { name = name };
+	}
+	
 	/// <summary>A mission's spot under "Missions", with its inactive "Mission" object, which is returned.</summary>
-	static GameObject Spot (GameObject missions, int id, float x, float z) {
+	static GameObject Spot (GameObject missions, int id, int number, float x, float z) {
 		GameObject spot = Make("Spot " + id, missions, x, z);
 		Box(spot, 4f, 4f, 4f, true);
 		GameObject mission = Make("Mission", spot);
@@ -35,6 +40,7 @@ public static class Level {
 		mission.AddComponent<AudioSource>();
 		StartMission start = spot.AddComponent<StartMission>();
 		start.ID = id;
+		start.nbMission = number;
 		start.mission = mission;
 		return mission;
 	}
@@ -58,16 +64,16 @@ public static class Level {
 		missions.AddComponent<ManageMission>();
 		missions.AddComponent<ManageObject>().pickUpClip = new AudioClip { name = "pickUp" };
 		
-		FollowCar follow = Spot(missions, 3, 0f, 20f).AddComponent<FollowCar>();
+		FollowCar follow = Spot(missions, 3, 1, 0f, 20f).AddComponent<FollowCar>();
 		follow.DistanceFailed = 50f;
 		follow.aiCar = Car(follow.gameObject, 8f, 0f, 30f, 0f, 110f).transform;
 		
-		GameObject noescape = Spot(missions, 8, -30f, 0f);
+		GameObject noescape = Spot(missions, 8, 2, -30f, 0f);
 		noescape.AddComponent<NoescapeMain>();
 		for (int z = -5; z <= 5; z += 5)
 			Car(noescape, 3f, -40f, z, -70f, z);
 		
-		GameObject packages = Spot(missions, 9, 30f, 0f);
+		GameObject packages = Spot(missions, 9, 3, 30f, 0f);
 		packages.AddComponent<FindPackages>();
 		for (int x = 40; x <= 50; x += 10)
 		{
@@ -83,6 +89,25 @@ public static class Level {
 		Make("SteerPad", controls);
 		Make("ClicButton").AddComponent<AudioSource>();
 		Make("IntroCam");
+		if (Config.DEBUG)
+			Make("GenerateMap").AddComponent<GenerateMap>();
+		
+		GameObject gui = Make("GuiControl");
+		gui.AddComponent<ManageGUI>().mySkin = new GUISkin();
+		gui.AddComponent<AudioSource>();
+		gui.AddComponent<GuiButtonRect>().myRect = new Rect(Screen.width - 200f, 0f, 200f, 200f);
+		MapGui map = gui.AddComponent<MapGui>();
+		map.txtMap = Art("map");
+		map.txtPlayer = Art("player");
+		map.txtLevel = Art("mission");
+		map.txtSpecialLevel = Art("specialMission");
+		map.texStarOn = Art("starOn");
+		map.texStarOff = Art("starOff");
+		map.texSingleStarOn = Art("wonStar");
+		map.texSingleStarOff = Art("notWonStar");
+		map.txt_iconMissions = Art("iconMissions");
+		foreach (float z in new[] { 10f, 480f })
+			Box(Make("Star", null, 0f, z), 2f, 2f, 2f, true).gameObject.AddComponent<StarsOne>();
 		Make("Canvas");
 		
 		GameObject player = Make("Player");

@@ -12,6 +12,7 @@ public static class Program {
 	public static void Main (string[] args) {
 		if (Array.IndexOf(args, "--android") >= 0)
 			Application.platform = RuntimePlatform.Android;
+		Config.DEBUG = Array.IndexOf(args, "--debug") >= 0;
 		Level.Register();
 		Host.Load(Level.Name);
 		Print();

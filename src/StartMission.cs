@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class StartMission : MonoBehaviour {
 	public int ID;
+	public int nbMission;
+	public bool isSpecialXPMission;
+	public MinimapData myMinimapData = new MinimapData();
 	public GameObject mission;
 	
 	void OnTriggerEnter (Collider check) {

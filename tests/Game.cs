@@ -35,6 +35,11 @@ static class Game {
 	
 	public static void Run (int frames, params KeyCode[] keys) {
 		Host.SetInput(keys, null);
+		Frames(frames);
+	}
+	
+	/// <summary>Runs frames with the input as it is.</summary>
+	public static void Frames (int frames) {
 		for (int i = 0; i < frames; i++)
 			Host.Frame();
 	}
