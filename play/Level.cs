@@ -92,8 +92,22 @@ public static class Level {
 		if (Config.DEBUG)
 			Make("GenerateMap").AddComponent<GenerateMap>();
 		
+		GameObject ground = Make("Ground");
+		ground.layer = 9;
+		ground.transform.position = new Vector3(0f, -0.5f, 0f);
+		Box(ground, 240f, 1f, 240f, false);
+		GameObject water = Make("Water");
+		water.layer = 4;
+		water.transform.position = new Vector3(0f, -0.45f, -30f);
+		Box(water, 20f, 1f, 20f, false);
+		Make("OmbrePlane").AddComponent<Renderer>();
+		Make("WatterPlane").AddComponent<ParticleEmitter>();
+		
 		GameObject gui = Make("GuiControl");
-		gui.AddComponent<ManageGUI>().mySkin = new GUISkin();
+		ManageGUI manageGui = gui.AddComponent<ManageGUI>();
+		manageGui.mySkin = new GUISkin();
+		manageGui.texBeaconOn = Art("beaconOn");
+		manageGui.texBeaconOff = Art("beaconOff");
 		gui.AddComponent<AudioSource>();
 		gui.AddComponent<GuiButtonRect>().myRect = new Rect(Screen.width - 200f, 0f, 200f, 200f);
 		MapGui map = gui.AddComponent<MapGui>();
@@ -117,5 +131,12 @@ public static class Level {
 		player.AddComponent<InputTactil>();
 		player.AddComponent<PlayerMove>();
 		player.AddComponent<MyGame>();
+		player.AddComponent<Ombre>();
+		GyroManage gyro = player.AddComponent<GyroManage>();
+		gyro.gyro1 = Make("Gyrophare", player).AddComponent<Gyrophare>();
+		gyro.gyro2 = Make("Gyrophare", player).AddComponent<Gyrophare>();
+		GameObject siren = Make("Siren", player);
+		siren.AddComponent<AudioSource>();
+		gyro.audioSiren = siren.AddComponent<Siren>();
 	}
 }

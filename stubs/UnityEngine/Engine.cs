@@ -106,4 +106,38 @@ namespace UnityEngine
 		public bool emit;
 		public float minEmission, maxEmission;
 	}
+
+	public struct RaycastHit
+	{
+		public float distance;
+		public Vector3 normal;
+		public Transform transform;
+	}
+
+	public static class Physics
+	{
+		/// <summary>
+		/// Straight-down rays only: the nearest top of a collider box on the mask below the origin,
+		/// within distance.
+		/// </summary>
+		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
+		{
+			hitInfo = new RaycastHit();
+			bool found = false;
+			foreach (GameObject go in GameObject.all)
+				if (go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
+					foreach (Collider box in go.components.FindAll(c => c is Collider))
+					{
+						Vector3 p = box.transform.position;
+						float below = origin.y - (p.y + box.size.y / 2f);
+						if (System.Math.Abs(origin.x - p.x) * 2f <= box.size.x && System.Math.Abs(origin.z - p.z) * 2f <= box.size.z
+							&& below >= 0f && below <= distance && (!found || below < hitInfo.distance))
+						{
+							found = true;
+							hitInfo = new RaycastHit { distance = below, normal = Vector3.up, transform = box.transform };
+						}
+					}
+			return found;
+		}
+	}
 }
