@@ -59,7 +59,10 @@ public static class Level {
 	
 	/// <summary>The player last: its Awake looks for the others.</summary>
 	static void Build () {
-		Make("Main Camera").AddComponent<Write>();
+		GameObject camera = Make("Main Camera");
+		camera.AddComponent<Write>();
+		camera.AddComponent<Fps>();
+		camera.AddComponent<ManageQuality>();
 		GameObject missions = Make("Missions");
 		missions.AddComponent<ManageMission>();
 		missions.AddComponent<ManageObject>().pickUpClip = new AudioClip { name = "pickUp" };

@@ -13,8 +13,12 @@ public static class Program {
 		if (Array.IndexOf(args, "--android") >= 0)
 			Application.platform = RuntimePlatform.Android;
 		Config.DEBUG = Array.IndexOf(args, "--debug") >= 0;
+		int fps = Array.IndexOf(args, "--fps");
+		if (fps >= 0)
+			Time.deltaTime = 1f / int.Parse(args[fps + 1]);
 		Level.Register();
 		Host.Load(Level.Name);
+		Console.WriteLine("  quality level " + QualitySettings.GetQualityLevel());
 		Print();
 		string line;
 		int frame = 0;

@@ -20,6 +20,10 @@ public static class Config {
 	public static int winNbStar;
 	public static int Quality;
 	public static int PadMode;
+	/// <summary>
+	/// Frame rates per second: under the first LOW_FPS is turned on, at or under the second VERY_LOW_FPS.
+	/// </summary>
+	public static int constLowFps1 = 25, constLowFps2 = 15;
 	
 	public static bool LOW_FPS, VERY_LOW_FPS, forceLOWFPS;
 	public static bool DEBUG;

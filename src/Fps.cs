@@ -52,9 +52,9 @@ public class Fps : MonoBehaviour {
 
 			lastTime = Time.time; 
 			nbFPS = currentFPS; 
-			// currentFPS counts the frames of the second just ended. The frame that closes a
-			// second is not counted.
-			currentFPS = 0; 
+			// currentFPS counts the frames of the second just ended; the frame that closes a
+			// second is the first of the next.
+			currentFPS = 1; 
 
             totalFrames += nbFPS;
             totalUpTime++;

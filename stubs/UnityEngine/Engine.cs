@@ -1,5 +1,6 @@
 // A stand-in for the Unity engine, which these machines lack: time, screen, application, input,
 // sound and the other engine parts that the scripts call.
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -41,6 +42,46 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp (int button) { return button == 0 && !Host.mouse && Host.lastMouse; }
 		/// <summary>In pixels from the bottom-left corner, as the engine gives it.</summary>
 		public static Vector3 mousePosition { get { return new Vector3(Host.mouseAt.x, Screen.height - Host.mouseAt.y, 0f); } }
+	}
+
+	/// <summary>Kept in memory, and written by Save to PlayerPrefs.txt in the working folder, where a later launch reads them.</summary>
+	public static class PlayerPrefs
+	{
+		const string file = "PlayerPrefs.txt";
+		static Dictionary<string, int> prefs;
+
+		static Dictionary<string, int> Prefs
+		{
+			get
+			{
+				if (prefs == null)
+				{
+					prefs = new Dictionary<string, int>();
+					if (File.Exists(file))
+						foreach (string line in File.ReadAllLines(file))
+							prefs[line.Substring(0, line.IndexOf('='))] = int.Parse(line.Substring(line.IndexOf('=') + 1));
+				}
+				return prefs;
+			}
+		}
+
+		public static void SetInt (string key, int value) { Prefs[key] = value; }
+		public static int GetInt (string key, int defaultValue = 0) { int value; return Prefs.TryGetValue(key, out value) ? value : defaultValue; }
+
+		public static void Save ()
+		{
+			List<string> lines = new List<string>();
+			foreach (KeyValuePair<string, int> pref in Prefs)
+				lines.Add(pref.Key + "=" + pref.Value);
+			File.WriteAllLines(file, lines);
+		}
+	}
+
+	public static class QualitySettings
+	{
+		static int level;
+		public static void SetQualityLevel (int index) { level = index; }
+		public static int GetQualityLevel () { return level; }
 	}
 
 	public static class AudioListener
