@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 	public enum RuntimePlatform { LinuxPlayer, Android }
 	public enum TextureFormat { ARGB32 }
 
@@ -54,7 +54,6 @@ namespace UnityEngine
 		public static float Abs (float f) { return Math.Abs(f); }
 		public static float Floor (float f) { return (float)Math.Floor(f); }
 		public static float Min (float a, float b) { return Math.Min(a, b); }
-		public static float Max (float a, float b) { return Math.Max(a, b); }
 		public static float Clamp01 (float t) { return Math.Clamp(t, 0f, 1f); }
 		public static int RoundToInt (float f) { return (int)Math.Round(f); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
