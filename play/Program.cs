@@ -63,11 +63,12 @@ public static class Program {
 		{
 			Renderer shadow = GameObject.Find("OmbrePlane").GetComponent<Renderer>();
 			ParticleEmitter splash = GameObject.Find("WatterPlane").GetComponent<ParticleEmitter>();
+			GameObject siren = GameObject.Find("Siren");
 			Console.WriteLine("  player at " + player.transform.position + " heading " + player.transform.eulerAngles.y.ToString("0")
 				+ "; shadow " + (shadow.enabled ? "alpha " + shadow.material.color.a.ToString("0.00") : "hidden")
 				+ "; splash " + (splash.emit ? splash.maxEmission.ToString() : "off")
 				+ "; lights on " + player.GetComponentsInChildren<Gyrophare>().Length
-				+ "; siren " + (GameObject.Find("Siren") && GameObject.Find("Siren").audio.isPlaying ? "on" : "off"));
+				+ "; siren " + (siren && siren.audio.isPlaying ? "on" : "off"));
 		}
 		foreach (string drawn in Host.drawn)
 			Console.WriteLine("  " + drawn);
