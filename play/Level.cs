@@ -82,7 +82,7 @@ public static class Level {
 		{
 			GameObject package = Make("Package", packages, x, 0f);
 			Box(package, 2f, 2f, 2f, true);
-			package.AddComponent<AudioSource>();
+			package.AddComponent<AudioSource>().clip = new AudioClip { name = "package" };
 			package.AddComponent<PackageOne>();
 		}
 		

@@ -49,6 +49,8 @@ public class Fps : MonoBehaviour {
                     Config.LOW_FPS = true;
                 }
             }
+            else
+                countLowFps = 0;
 
 			lastTime = Time.time; 
 			nbFPS = currentFPS; 

@@ -264,9 +264,11 @@ public class MapGui : MonoBehaviour {
 	
 	public int tickerCounter;
 	public int updateFrequency = 4;
+	private int tickerFrame;
 	/// <summary>
 	/// Returns true on every updateFrequency-th call; the counter is shared across all stars and
-	/// missions, so which marker refreshes rotates from frame to frame.
+	/// missions and starts one step further each frame, so which marker refreshes rotates from
+	/// frame to frame.
 	/// </summary>
 	public bool tick()
 	{
@@ -280,6 +282,8 @@ public class MapGui : MonoBehaviour {
 	
 	public void computePositions()
 	{
+			tickerFrame = (tickerFrame + 1) % updateFrequency;
+			tickerCounter = tickerFrame;
 			Rect rectStar = new Rect(0f, 0f, wholeCollectStar * 1.8f, wholeCollectStar * 1.24f);
 			Rect rectStarC = new Rect(0f, 0f, wholeCollectStar, wholeCollectStar);
 			Rect rectLabel = new Rect(0f, 0f, wStar, wStar);
@@ -323,7 +327,7 @@ public class MapGui : MonoBehaviour {
 					if (!doDraw)
 					{
 						float sizeStar = (wholeCollectStar);
-						float sizeStar2 = sizeStar * 1.24f;
+						float sizeStar2 = sizeStar * 1.8f;
 						float sizeStar3 = sizeStar * 1.24f;
 						
 						if (isHorizontal) {

@@ -115,11 +115,12 @@ public class Ombre : MonoBehaviour {
 			ombrePlane.Rotate(0, thisTransform.localEulerAngles.y, 0, Space.Self);
 	
 			
-			// nscale is clamped but not applied; only alpha reaches the material.
+			// Scale and alpha are clamped at 0.1.
 			float nscale = distance * aScale + bScale;
 			float nalpha = distance * aAlpha + bAlpha;
 			if (nscale < 0.1f) nscale = 0.1f;
 			if (nalpha < 0.1f) nalpha = 0.1f;
+			ombrePlane.localScale = new Vector3(nscale, nscale, nscale);
 			Color cc = material.color; cc.a = nalpha; material.color = cc;
 		}
 		else

@@ -36,12 +36,12 @@ public class PackageOne : MonoBehaviour {
 		{
 			isCollected = true;
 			GameObject.Find("ClicButton").audio.Play();
-			audio.Play();
+			AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 			myMission.OneMore();
 			// The effects below still run after deactivation, using the package's last position.
 			gameObject.SetActive(false);
 			for (int i=0;i<6;i++)
-				ManageObject.playClip(transform.position + new Vector3(Random.Range(-1, 1), Random.Range(-1,1),Random.Range(-1,1)) + Vector3.up);		
+				ManageObject.playClip(transform.position + new Vector3(Random.Range(-1, 2), Random.Range(-1,2),Random.Range(-1,2)) + Vector3.up);		
 		}
 	}
 }

@@ -11,15 +11,20 @@ public class MapTests {
 		Game.Drive();
 		Game.Run(4);
 		Assert.True(Game.Drew("Texture (1080,0 200x200) map part (0.35,0.35 0.3x0.3)"));
-		Assert.True(Game.Drew("Texture (1172,90 16x16) starOn"));
-		Assert.True(Game.Drew("Texture (1176,-4 8x8) starOn"));
+		Assert.True(Game.Drew("Texture (1168,90 24x16) starOn"));
+		Assert.True(Game.Drew("Texture (1174,-4 12x8) starOn"));
 		Assert.True(Game.Drew("Label (1173,89 13x13) \"3\""));
 		Game.Run(60, KeyCode.RightArrow);
 		Game.Run(90, KeyCode.UpArrow);
 		Game.Run(4);
 		Assert.True(Game.Drew("map part (0.35,0.34 0.3x0.3)"));
 		Assert.True(Game.Drew("Texture (1170,90 20x20) player turned 180"));
-		Assert.False(Game.Drew("8x8) starOn"));
+		Assert.False(Game.Drew("12x8) starOn"));
+		// Five markers and a frequency of five: each still refreshes in turn.
+		Game.Start();
+		GameObject.Find("GuiControl").GetComponent<MapGui>().updateFrequency = 5;
+		Game.Run(40);
+		Assert.True(Game.Drew("Texture (1168,90 24x16) starOn"));
 	}
 	
 	[Fact]

@@ -115,6 +115,9 @@ public class MissionTests {
 		Game.Run(40, KeyCode.UpArrow);
 		Assert.Equal("1", Config.levelTime);
 		Assert.True(GameObject.Find("ClicButton").audio.isPlaying);
+		GameObject packageSound = GameObject.Find("One shot audio");
+		packageSound.SetActive(false);
+		Assert.Equal("package", packageSound.audio.clip.name);
 		Assert.Equal("pickUp", GameObject.Find("One shot audio").audio.clip.name);
 		Game.Run(60, KeyCode.RightArrow);
 		Game.Run(30, KeyCode.UpArrow);

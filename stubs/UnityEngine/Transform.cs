@@ -11,7 +11,7 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
+		public Vector3 position, localScale = new Vector3(1f, 1f, 1f);
 		Q rotation = Q.Identity;
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
