@@ -62,7 +62,7 @@ public class MapGui : MonoBehaviour {
 		wholeCollectStar = wWholeMap * 0.02f;
 
 		currentW = wMiniMap;
-		Step = 0;
+		Step = STEP_MINI;
 		rectMap = new Rect(Screen.width - wMiniMap, 0f, wMiniMap, wMiniMap);
 		
 		rectMiniPlayer = new Rect(
@@ -146,8 +146,6 @@ public class MapGui : MonoBehaviour {
 			}
 
 			Rect rectStar = new Rect(0f, 0f, wholeCollectStar * 1.8f, wholeCollectStar * 1.24f);
-			Rect rectStarC = new Rect(0f, 0f, wholeCollectStar, wholeCollectStar);
-			Rect rectLabel = new Rect(0f, 0f, wStar, wStar);
 
 			foreach (StarsOne star in StarsOne.allStars)
 			{
@@ -155,8 +153,6 @@ public class MapGui : MonoBehaviour {
 				{
 					rectStar.x = rectMap.x + ProjectionMap(star.transform.position.x) - (wholeCollectStar * 1.8f * 0.5f);
 					rectStar.y = rectMap.y + ProjectionMap(-star.transform.position.z) - (wholeCollectStar * 1.24f * 0.5f);
-					rectStarC.x = rectMap.x + ProjectionMap(star.transform.position.x) - (wholeCollectStar / 2f);
-					rectStarC.y = rectMap.y + ProjectionMap(-star.transform.position.z) - (wholeCollectStar / 2f);
 
 					if (star.Available)
 					{
@@ -285,8 +281,6 @@ public class MapGui : MonoBehaviour {
 			tickerFrame = (tickerFrame + 1) % updateFrequency;
 			tickerCounter = tickerFrame;
 			Rect rectStar = new Rect(0f, 0f, wholeCollectStar * 1.8f, wholeCollectStar * 1.24f);
-			Rect rectStarC = new Rect(0f, 0f, wholeCollectStar, wholeCollectStar);
-			Rect rectLabel = new Rect(0f, 0f, wStar, wStar);
 		
 			foreach (StarsOne star in StarsOne.allStars)
 			{
@@ -326,7 +320,7 @@ public class MapGui : MonoBehaviour {
 									
 					if (!doDraw)
 					{
-						float sizeStar = (wholeCollectStar);
+						float sizeStar = wholeCollectStar;
 						float sizeStar2 = sizeStar * 1.8f;
 						float sizeStar3 = sizeStar * 1.24f;
 						
@@ -374,8 +368,6 @@ public class MapGui : MonoBehaviour {
 				rectlevel.x = center.x + newPosition.x;
 				rectlevel.y = center.y + (-newPosition.z);
 				
-				bool isSpecialXPStar = sm.isSpecialXPMission;
-
 				
 				
 				bool isHorizontal = false;
@@ -396,7 +388,7 @@ public class MapGui : MonoBehaviour {
 								
 				if (!doDraw)
 				{
-					float sizeStar = (wholeCollectStar);
+					float sizeStar = wholeCollectStar;
 					float sizeStar2 = sizeStar * 1.8f;
 					float sizeStar3 = sizeStar * 1.24f;
 						
@@ -418,7 +410,7 @@ public class MapGui : MonoBehaviour {
 					                       sizeStar, sizeStar);
 	
 					sm.myMinimapData.textureRect = rectlevel;
-					sm.myMinimapData.texture = isSpecialXPStar ? txtSpecialLevel : txtLevel;
+					sm.myMinimapData.texture = sm.isSpecialXPMission ? txtSpecialLevel : txtLevel;
 					
 					// Edge-pinned mission markers get no label, since half-size icons have no room
 					// for text.
