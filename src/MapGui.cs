@@ -298,33 +298,32 @@ public class MapGui : MonoBehaviour {
 					rectStar.x = center.x + newPosition.x;
 					rectStar.y = center.y + (-newPosition.z);
 					
-					bool isHorizontal = false;
-					bool doDraw = false;
+					bool isOnEdge = false;
+					bool isHidden = false;
 					
-					// Beyond cutoffDistance outside the map edge the marker is hidden (doDraw is
-					// used here to mean "hidden").
-					if (rectStar.x < rectMap.x - cutoffDistance) { rectStar.x = rectMap.x; doDraw = true; }
-					if (rectStar.x > rectMap.x + rectMap.width + cutoffDistance) { rectStar.x = rectMap.x + rectMap.width; doDraw = true; }
-					if (rectStar.y < rectMap.y - cutoffDistance) { rectStar.y = rectMap.y; doDraw = true; }
-					if (rectStar.y > rectMap.y + rectMap.height + cutoffDistance) { rectStar.y = rectMap.y + rectMap.height; doDraw = true; }
+					// Beyond cutoffDistance outside the map edge the marker is hidden.
+					if (rectStar.x < rectMap.x - cutoffDistance) { rectStar.x = rectMap.x; isHidden = true; }
+					if (rectStar.x > rectMap.x + rectMap.width + cutoffDistance) { rectStar.x = rectMap.x + rectMap.width; isHidden = true; }
+					if (rectStar.y < rectMap.y - cutoffDistance) { rectStar.y = rectMap.y; isHidden = true; }
+					if (rectStar.y > rectMap.y + rectMap.height + cutoffDistance) { rectStar.y = rectMap.y + rectMap.height; isHidden = true; }
 					
-					if (!doDraw)
+					if (!isHidden)
 					{
 						// Within the cutoff band the marker is pinned to the edge and drawn at
 						// half size.
-						if (rectStar.x <= rectMap.x) { rectStar.x = rectMap.x; isHorizontal = true; }
-						if (rectStar.x >= rectMap.x + rectMap.width) { rectStar.x = rectMap.x + rectMap.width; isHorizontal = true; }
-						if (rectStar.y <= rectMap.y) { rectStar.y = rectMap.y; isHorizontal = true; }
-						if (rectStar.y >= rectMap.y + rectMap.height) { rectStar.y = rectMap.y + rectMap.height; isHorizontal = true; }
+						if (rectStar.x <= rectMap.x) { rectStar.x = rectMap.x; isOnEdge = true; }
+						if (rectStar.x >= rectMap.x + rectMap.width) { rectStar.x = rectMap.x + rectMap.width; isOnEdge = true; }
+						if (rectStar.y <= rectMap.y) { rectStar.y = rectMap.y; isOnEdge = true; }
+						if (rectStar.y >= rectMap.y + rectMap.height) { rectStar.y = rectMap.y + rectMap.height; isOnEdge = true; }
 					}
 									
-					if (!doDraw)
+					if (!isHidden)
 					{
 						float sizeStar = wholeCollectStar;
 						float sizeStar2 = sizeStar * 1.8f;
 						float sizeStar3 = sizeStar * 1.24f;
 						
-						if (isHorizontal) {
+						if (isOnEdge) {
 							sizeStar *= 0.5f;
 							sizeStar2 *= 0.5f;
 							sizeStar3 *= 0.5f;
@@ -370,30 +369,30 @@ public class MapGui : MonoBehaviour {
 				
 				
 				
-				bool isHorizontal = false;
-				bool doDraw = false;
+				bool isOnEdge = false;
+				bool isHidden = false;
 
-				if (rectlevel.x < rectMap.x - cutoffDistance) { rectlevel.x = rectMap.x; doDraw = true; }
-				if (rectlevel.x > rectMap.x + rectMap.width + cutoffDistance) { rectlevel.x = rectMap.x + rectMap.width; doDraw = true; }
-				if (rectlevel.y < rectMap.y - cutoffDistance) { rectlevel.y = rectMap.y; doDraw = true; }
-				if (rectlevel.y > rectMap.y + rectMap.height + cutoffDistance) { rectlevel.y = rectMap.y + rectMap.height; doDraw = true; }
+				if (rectlevel.x < rectMap.x - cutoffDistance) { rectlevel.x = rectMap.x; isHidden = true; }
+				if (rectlevel.x > rectMap.x + rectMap.width + cutoffDistance) { rectlevel.x = rectMap.x + rectMap.width; isHidden = true; }
+				if (rectlevel.y < rectMap.y - cutoffDistance) { rectlevel.y = rectMap.y; isHidden = true; }
+				if (rectlevel.y > rectMap.y + rectMap.height + cutoffDistance) { rectlevel.y = rectMap.y + rectMap.height; isHidden = true; }
 				
-				if (!doDraw)
+				if (!isHidden)
 				{
-					if (rectlevel.x <= rectMap.x) { rectlevel.x = rectMap.x; isHorizontal = true; }
-					if (rectlevel.x >= rectMap.x + rectMap.width) { rectlevel.x = rectMap.x + rectMap.width; isHorizontal = true; }
-					if (rectlevel.y <= rectMap.y) { rectlevel.y = rectMap.y; isHorizontal = true; }
-					if (rectlevel.y >= rectMap.y + rectMap.height) { rectlevel.y = rectMap.y + rectMap.height; isHorizontal = true; }
+					if (rectlevel.x <= rectMap.x) { rectlevel.x = rectMap.x; isOnEdge = true; }
+					if (rectlevel.x >= rectMap.x + rectMap.width) { rectlevel.x = rectMap.x + rectMap.width; isOnEdge = true; }
+					if (rectlevel.y <= rectMap.y) { rectlevel.y = rectMap.y; isOnEdge = true; }
+					if (rectlevel.y >= rectMap.y + rectMap.height) { rectlevel.y = rectMap.y + rectMap.height; isOnEdge = true; }
 				}
 								
-				if (!doDraw)
+				if (!isHidden)
 				{
 					float sizeStar = wholeCollectStar;
 					float sizeStar2 = sizeStar * 1.8f;
 					float sizeStar3 = sizeStar * 1.24f;
 						
 					
-					if (isHorizontal) {
+					if (isOnEdge) {
 						sizeStar *= 0.5f;
 						sizeStar2 *= 0.5f;
 						sizeStar3 *= 0.5f;
@@ -414,7 +413,7 @@ public class MapGui : MonoBehaviour {
 					
 					// Edge-pinned mission markers get no label, since half-size icons have no room
 					// for text.
-					if (!isHorizontal)
+					if (!isOnEdge)
 					{
 						sm.myMinimapData.labelRect = rectlevel2;
 						sm.myMinimapData.labelValue = sm.ID.ToString();
