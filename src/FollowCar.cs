@@ -23,8 +23,8 @@ public class FollowCar : MonoBehaviour {
 	private Write myWrite;
 
 	
-	private Vector2 v2Heli;
-	private Vector2 v2Car;
+	private Vector2 v2MyCar;
+	private Vector2 v2AiCar;
 	
 	private bool onceFinish;
 	public float waitBegin = 0;
@@ -58,8 +58,8 @@ public class FollowCar : MonoBehaviour {
 
         manageMission=GameObject.Find("Missions").GetComponent<ManageMission>();
 
-        v2Heli = Vector2.zero;
-		v2Car = Vector2.zero;
+        v2MyCar = Vector2.zero;
+		v2AiCar = Vector2.zero;
 
         // opt3 picks the opening message: 1, 2 and 3 choose Msg2, Msg3 and Msg4, and any other
         // value keeps Msg1.
@@ -97,12 +97,12 @@ public class FollowCar : MonoBehaviour {
 
 		// Distance is measured on the ground plane only (x and z), so a height gap such as a
 		// chopper above the road does not count.
-		v2Heli.x = myCar.position.x;
-		v2Heli.y = myCar.position.z;
-		v2Car.x = aiCar.position.x;
-		v2Car.y = aiCar.position.z;
+		v2MyCar.x = myCar.position.x;
+		v2MyCar.y = myCar.position.z;
+		v2AiCar.x = aiCar.position.x;
+		v2AiCar.y = aiCar.position.z;
 		// Whole units divided by 1.5, e.g. a raw gap of 7.9 floors to 7 and gives 4.67.
-		distance = Mathf.Floor(Vector2.Distance(v2Heli,v2Car)) / 1.5f;
+		distance = Mathf.Floor(Vector2.Distance(v2MyCar,v2AiCar)) / 1.5f;
 
 		// Checked before the finish test, so being too far on the final frame still fails.
 		if (distance > DistanceFailed){
@@ -175,12 +175,11 @@ public class FollowCar : MonoBehaviour {
         {
 		    // Lower is better: a max gap of 30 against star3=30 and star2=45 gives 3 stars, 40
 		    // gives 2, 50 gives 1.
-		    float localScore=maxDistance;
-            if (localScore <= Config.currentMISSION.star3)
+            if (maxDistance <= Config.currentMISSION.star3)
             {
                 Config.winNbStar = 3;
             }
-            else if (localScore <= Config.currentMISSION.star2)
+            else if (maxDistance <= Config.currentMISSION.star2)
             {
                 Config.winNbStar = 2;
             }
@@ -189,7 +188,7 @@ public class FollowCar : MonoBehaviour {
                 Config.winNbStar = 1;
             }
             
-		    Config.levelTime=localScore.ToString("F1");
+		    Config.levelTime=maxDistance.ToString("F1");
             myWrite.changeTextFin();
         }
         manageMission.WinMission();
