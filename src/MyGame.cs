@@ -11,7 +11,7 @@ public class MyGame : MonoBehaviour {
 	PauseGui pauseMenu;
 	GameObject allControl;
 	
-	float wait2sec;
+	float waitTime;
 	bool mustWait;
 	bool showHints = true;
 	
@@ -64,7 +64,7 @@ public class MyGame : MonoBehaviour {
 		allControl = GameObject.Find("AllControls");
 		allControl.SetActive(false);
 		Config.showGUI = false;
-		wait2sec = 0f;
+		waitTime = 0f;
 		mustWait = true;
 	}
 	
@@ -72,9 +72,9 @@ public class MyGame : MonoBehaviour {
 	void Update () {	
 		if (mustWait && Config.Step != 7)
 		{
-			wait2sec += Time.deltaTime;
+			waitTime += Time.deltaTime;
 			// After about one second the controls and GUI are shown and play switches to Step 5.
-			if (wait2sec > 1f)
+			if (waitTime > 1f)
 			{
 				allControl.SetActive(true);
 				Config.showGUI = true;

@@ -16,7 +16,7 @@ public class Ombre : MonoBehaviour {
 	
 	Transform ombrePlane, watterEffect;
 
-	int layerMaskGun;
+	int layerMaskGround;
 	
 
 	
@@ -28,7 +28,7 @@ public class Ombre : MonoBehaviour {
 		
 	
 		// The raycast hits only layers 4 (water) and 9.
-		layerMaskGun = 1 << 4 | 1 << 9;
+		layerMaskGround = 1 << 4 | 1 << 9;
 		newPosition = Vector3.zero;
 		
 		ombrePlane = GameObject.Find("OmbrePlane").transform;
@@ -75,7 +75,7 @@ public class Ombre : MonoBehaviour {
 
         RaycastHit hit;
         // Cast from one unit above, so hit.distance is the height plus 1, at most 20.
-        if (Physics.Raycast(thisTransform.position + Vector3.up, -Vector3.up, out hit, 20, layerMaskGun))
+        if (Physics.Raycast(thisTransform.position + Vector3.up, -Vector3.up, out hit, 20, layerMaskGround))
         {
 			distance = hit.distance;
 			
